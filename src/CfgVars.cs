@@ -287,11 +287,11 @@ namespace OneCard
             //ETC
             rows = CfgTable.Select(string.Format("V='{0}'", VarIdf.ETCPayTime));
             if (rows.Length > 0)
-                ETCPayTime = int.Parse(rows[0][1].ToString().Trim());
+                int.TryParse(rows[0][1].ToString().Trim(), out ETCPayTime);
 
             rows = CfgTable.Select(string.Format("V='{0}'", VarIdf.FormCalOut));
             if (rows.Length > 0)
-                FormCalOut = int.Parse(rows[0][1].ToString().Trim());
+                int.TryParse(rows[0][1].ToString().Trim(), out FormCalOut);
 
             //查账户接口
             rows = CfgTable.Select(string.Format("V='{0}'", VarIdf.QueryBankAddr));

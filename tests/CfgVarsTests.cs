@@ -47,16 +47,21 @@ namespace OneCard
         [Fact]
         public void Init_MissingKeyKeepsDefault_BadValueResets_TestModeTrimmed()
         {
-            WriteCfg("<CFG><V>UseCardReader</V><X>是</X></CFG><CFG><V>CardReaderChan</V><X>二</X></CFG><CFG><V>TestMode</V><X> 15\n</X></CFG>");
+            WriteCfg("<CFG><V>UseCardReader</V><X>是</X></CFG><CFG><V>CardReaderChan</V><X>二</X></CFG><CFG><V>TestMode</V><X> 15\n</X></CFG>"
+                + "<CFG><V>ETCPayTime</V><X></X></CFG><CFG><V>FormCalOut</V><X>一</X></CFG><CFG><V>QueryBankPort</V><X>8002</X></CFG>");
             CfgVars.ServerPort = "7001";
             CfgVars.UseCardReader = true;
             CfgVars.CardReaderChan = 3;
+            CfgVars.FormCalOut = 1;
 
             CfgVars.Init();
 
             Assert.Equal("7001", CfgVars.ServerPort);
             Assert.False(CfgVars.UseCardReader);
             Assert.Equal(0, CfgVars.CardReaderChan);
+            Assert.Equal(0, CfgVars.ETCPayTime);
+            Assert.Equal(0, CfgVars.FormCalOut);
+            Assert.Equal("8002", CfgVars.QueryBankPort);
             Assert.Equal("15", CfgVars.TestMode);
             Assert.Equal("OldDLL", CfgVars.IssueDeviceType);
         }
