@@ -5,7 +5,7 @@ namespace OneCard
     /// subclass sets the protected fields, and CapturePicture always reports failure. Subclasses
     /// override only the prompts their camera supports.
     /// </summary>
-    public class BPreview : OneCard.IPreview
+    public class BPreview : IPreview
     {
 
         /// <summary>

@@ -91,8 +91,8 @@ namespace OneCard
         /// </summary>
         public static void Init()
         {
-            OneCard.GlobVars.CntrCtrlIdf = ESoftName.OneCardCtrl;
-            OneCard.GlobVars.Init();
+            GlobVars.CntrCtrlIdf = ESoftName.OneCardCtrl;
+            GlobVars.Init();
 
             AppDir = Directory.GetCurrentDirectory();
 
@@ -145,7 +145,7 @@ namespace OneCard
 
             // The note files are read as GB2312, one note per line; an absent file gives an empty
             // array, not null.
-            return System.IO.File.ReadAllLines(fileName, Encoding.GetEncoding("GB2312"));
+            return File.ReadAllLines(fileName, Encoding.GetEncoding("GB2312"));
         }
 
         /// <summary>
